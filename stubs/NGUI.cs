@@ -1,0 +1,16 @@
+// Stand-in for the NGUI widgets the game sets (NGUI is not rebuilt): plain components that hold
+// what the game writes, drawing nothing.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour {
+	public string text = "";
+	public Color color = new Color (1, 1, 1, 1);
+}
+
+public class UISprite : MonoBehaviour {
+	public string spriteName = "";
+	public Color color = new Color (1, 1, 1, 1);
+}
+
+public class TweenScale : MonoBehaviour {
+}
