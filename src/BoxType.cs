@@ -4,6 +4,7 @@
 public enum BoxType
 {
 	None,
+	Empty = None,
 	Number,
 	Wall,
 	Spring,
