@@ -92,6 +92,7 @@ public class GameController : MonoBehaviour {
 		}
 
 		MunerisController._instance.addListeners ();
+		MunerisController._instance.controller = this;
 		mode = PlayerPrefs.GetString ("PlayMode");
 		Debug.Log ("GameMode:"+mode);
 		// On the first run the key is written as 0, so the tutorial check below always reads a
@@ -181,7 +182,8 @@ public class GameController : MonoBehaviour {
 
 		tunnelHolders = new List<BoxHolder>();
 		//generate special box first, to avoid generate duplicate tunnel
-		for (int i=0 ; i<5 ; i++){ // i is the type of the special box
+		bool isFirstTunnel = false;
+		for (int i=(int)BoxType.Wall ; i<=(int)BoxType.Bomb ; i++){ // i is the type of the special box
 			//random a position
 
 
@@ -201,6 +203,12 @@ public class GameController : MonoBehaviour {
 				rb=  UnityEngine.Random.Range(asr,aer);
 			}
 			Numbers [ra, rb] = i + 10;
+
+			//generate 2 tunnels, so that each has another to exit from
+			if (i==(int)BoxType.Tunnel && !isFirstTunnel) {
+				i -=  1;
+				isFirstTunnel = true;
+			}
 		}
 
 		//generate number
@@ -555,10 +563,7 @@ public class GameController : MonoBehaviour {
 		int endcolumn = matchTunnel.column + offsetColumn;
 		bool goSpring = false; 
 		if (!IsOutOfBound (endrow , endcolumn)) {
-			// This is only read for the log line below. Its indices are not bounds-checked.
-			BoxHolder tempHolder = boxHolders [boxHolder.row + offsetRow, boxHolder.column + offsetColumn];
 			BoxHolder correspondHOlder = boxHolders [endrow, endcolumn];//targetposition
-			Debug.Log("tempHolder:" + tempHolder.name);
 			Debug.Log ("correspondHOlder:" + correspondHOlder.name);
 
 
@@ -739,7 +744,8 @@ public class GameController : MonoBehaviour {
 	}
 
 	void Update() {
-		timeUsed += Time.deltaTime;
+		if (countTime)
+			timeUsed += Time.deltaTime;
 		// Minutes and seconds use 59 as the base, not 60. The seconds are rounded, so the display
 		// can read up to 59.
 		int second=Mathf.RoundToInt(timeUsed%59);

@@ -25,8 +25,6 @@ public class MunerisController : MonoBehaviour, IMunerisCallback,ITakeoverCallba
 			GameLaunch();
 			isInit = !isInit;
 		}
-		// Start already subscribes, so calling addListeners without removeListeners first makes
-		// each completion report twice.
 		PPAController.OnPPACompleted +=onPPACompleted;
 	}
 	
@@ -77,6 +75,7 @@ public class MunerisController : MonoBehaviour, IMunerisCallback,ITakeoverCallba
 	public void addListeners()
 	{
 		Debug.Log ("Add Listeners");
+		PPAController.OnPPACompleted -=onPPACompleted;
 		PPAController.OnPPACompleted +=onPPACompleted;
 	}
 	
