@@ -356,10 +356,6 @@ namespace UnityEngine {
 		public static void SetString (string key, string value) {
 			prefs [key] = value;
 		}
-
-		public static void DeleteAll () {
-			prefs.Clear ();
-		}
 	}
 
 	public static class Application {
