@@ -115,10 +115,6 @@ namespace UnityEngine {
 			PlayerLoop.objects.Add (this);
 		}
 
-		public bool activeSelf {
-			get { return active; }
-		}
-
 		public bool activeInHierarchy {
 			get { return active && (!transform.parent || transform.parent.gameObject.activeInHierarchy); }
 		}
