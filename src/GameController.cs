@@ -297,15 +297,16 @@ public class GameController : MonoBehaviour {
 	void OnMouseDrag() {}
 
 	/// <summary>
-	/// Horizontal movement always wins. A swipe with zero movement in both axes counts as Down.
+	/// The axis with the larger movement wins; a tie goes to the horizontal. A swipe with zero
+	/// movement in both axes counts as Down.
 	/// </summary>
 	void OnMouseUp() {
 		float posX = Input.mousePosition.x;
 		float posY = Input.mousePosition.y;
 
-		if (posX - MouseInitX > 0)
+		if (posX - MouseInitX > 0 && Mathf.Abs (posX - MouseInitX) >= Mathf.Abs (posY - MouseInitY))
 			MovesTheBoxes (Right);
-		else if (posX - MouseInitX < 0)
+		else if (posX - MouseInitX < 0 && Mathf.Abs (posX - MouseInitX) >= Mathf.Abs (posY - MouseInitY))
 			MovesTheBoxes (Left);
 		else if (posY - MouseInitY > 0)
 			MovesTheBoxes (Top);

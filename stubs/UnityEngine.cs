@@ -407,6 +407,10 @@ namespace UnityEngine {
 		public static int FloorToInt (float f) {
 			return (int)Math.Floor (f);
 		}
+
+		public static float Abs (float f) {
+			return Math.Abs (f);
+		}
 	}
 
 	public static class Random {

@@ -95,6 +95,13 @@ public class JobTests : GameTest {
 		Assert.Null (GameObject.Find ("Star(Clone)"));
 		Run ("swipe left");
 		Assert.Equal (". . 4 .", Host.Cells () [2]);
+		// A swipe up that drifts a little to the right goes up.
+		GameObject board = GameObject.Find ("GameController");
+		Input.mousePosition = new Vector3 (240, 400, 0);
+		board.SendMessage ("OnMouseDown");
+		Input.mousePosition = new Vector3 (250, 500, 0);
+		board.SendMessage ("OnMouseUp");
+		Assert.Equal (". . 4 .", Host.Cells () [1]);
 	}
 
 	[Fact]
