@@ -747,17 +747,15 @@ public class GameController : MonoBehaviour {
 	void Update() {
 		if (countTime)
 			timeUsed += Time.deltaTime;
-		// Minutes and seconds use 59 as the base, not 60. The seconds are rounded, so the display
-		// can read up to 59.
-		int second=Mathf.RoundToInt(timeUsed%59);
+		int second=Mathf.FloorToInt(timeUsed%60);
 
 		timeRemain -= Time.deltaTime;
 		if (completedCount < 5){
 			if (mode ==  "Mode1"){
 				if (second < 10)
-				timer.text =Mathf.FloorToInt(timeUsed / 59).ToString() + ":0"+ second.ToString();
+				timer.text =Mathf.FloorToInt(timeUsed / 60).ToString() + ":0"+ second.ToString();
 				else
-					timer.text = Mathf.FloorToInt(timeUsed / 59).ToString()+":"+ second.ToString();
+					timer.text = Mathf.FloorToInt(timeUsed / 60).ToString()+":"+ second.ToString();
 			}
 			else if (mode == "Mode2") {
 				timer.text = moveRemain.ToString ();

@@ -147,7 +147,7 @@ public class JobTests : GameTest {
 		Assert.Equal (". 3 . .", Host.Cells () [2]);
 		Assert.Equal ("0:02", Timer);
 		Assert.Contains ("PauseBox", Host.Panels ());
-		Run ("click Continue", "swipe right", "wait 0.5");
+		Run ("click Continue", "swipe right", "wait 1");
 		Assert.Equal (". . 3 .", Host.Cells () [2]);
 		Assert.Equal ("0:03", Timer);
 		Assert.DoesNotContain ("PauseBox", Host.Panels ());
