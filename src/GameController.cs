@@ -303,10 +303,11 @@ public class GameController : MonoBehaviour {
 	void OnMouseUp() {
 		float posX = Input.mousePosition.x;
 		float posY = Input.mousePosition.y;
+		bool horizontal = Mathf.Abs (posX - MouseInitX) >= Mathf.Abs (posY - MouseInitY);
 
-		if (posX - MouseInitX > 0 && Mathf.Abs (posX - MouseInitX) >= Mathf.Abs (posY - MouseInitY))
+		if (horizontal && posX - MouseInitX > 0)
 			MovesTheBoxes (Right);
-		else if (posX - MouseInitX < 0 && Mathf.Abs (posX - MouseInitX) >= Mathf.Abs (posY - MouseInitY))
+		else if (horizontal && posX - MouseInitX < 0)
 			MovesTheBoxes (Left);
 		else if (posY - MouseInitY > 0)
 			MovesTheBoxes (Top);
