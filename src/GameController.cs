@@ -187,22 +187,22 @@ public class GameController : MonoBehaviour {
 			//random a position
 
 
-			int sr = (i==(int)BoxType.Spring || i==(int)BoxType.Bomb) ? 1 : 0;
+			int startRow = (i==(int)BoxType.Spring || i==(int)BoxType.Bomb) ? 1 : 0;
 			// Springs and bombs keep out of the outer ring of cells. Range's upper bound is
 			// exclusive, so on 5x4 they land only in rows 1 to 3 and columns 1 to 2.
-			int er = BoxArray.GetLength(0) - ((i== (int)BoxType.Spring || i==(int)BoxType.Bomb) ? 1 : 0);
-			int asr = (i==(int)BoxType.Spring || i==(int)BoxType.Bomb) ? 1 : 0;
-			int aer = BoxArray.GetLength(1) - ((i== (int)BoxType.Spring || i==(int)BoxType.Bomb) ? 1 : 0);
-			int ra = UnityEngine.Random.Range (sr,er);
-			int rb = UnityEngine.Random.Range (asr,aer);
+			int endRow = BoxArray.GetLength(0) - ((i== (int)BoxType.Spring || i==(int)BoxType.Bomb) ? 1 : 0);
+			int startColumn = (i==(int)BoxType.Spring || i==(int)BoxType.Bomb) ? 1 : 0;
+			int endColumn = BoxArray.GetLength(1) - ((i== (int)BoxType.Spring || i==(int)BoxType.Bomb) ? 1 : 0);
+			int row = UnityEngine.Random.Range (startRow,endRow);
+			int column = UnityEngine.Random.Range (startColumn,endColumn);
 			// Retries until it finds a free cell. This needs fewer specials than free cells, and
 			// the 5 specials plus 10 numbers fit in the 20 cells.
-			while(Numbers[ra,rb] != 0)
+			while(Numbers[row,column] != 0)
 			{
-				ra=  UnityEngine.Random.Range(sr,er);
-				rb=  UnityEngine.Random.Range(asr,aer);
+				row=  UnityEngine.Random.Range(startRow,endRow);
+				column=  UnityEngine.Random.Range(startColumn,endColumn);
 			}
-			Numbers [ra, rb] = i + 10;
+			Numbers [row, column] = i + 10;
 
 			//generate 2 tunnels, so that each has another to exit from
 			if (i==(int)BoxType.Tunnel && !isFirstTunnel) {
@@ -214,14 +214,14 @@ public class GameController : MonoBehaviour {
 		//generate number
 		bool isFirstTime = false;
 		for (int i = 1; i<=9; i++){
-			int ra = UnityEngine.Random.Range (0,BoxArray.GetLength(0));
-			int rb = UnityEngine.Random.Range (0,BoxArray.GetLength(1));
-			while(Numbers[ra,rb] != 0)
+			int row = UnityEngine.Random.Range (0,BoxArray.GetLength(0));
+			int column = UnityEngine.Random.Range (0,BoxArray.GetLength(1));
+			while(Numbers[row,column] != 0)
 			{
-				ra=  UnityEngine.Random.Range(0,BoxArray.GetLength(0));
-				rb=  UnityEngine.Random.Range(0,BoxArray.GetLength(1));
+				row=  UnityEngine.Random.Range(0,BoxArray.GetLength(0));
+				column=  UnityEngine.Random.Range(0,BoxArray.GetLength(1));
 			}
-			Numbers [ra, rb] = i;
+			Numbers [row, column] = i;
 
 			//generate 2 number 5
 			if (i==5 && !isFirstTime) {
@@ -282,8 +282,8 @@ public class GameController : MonoBehaviour {
 		}
 		isCalculatingComboFinished = false;
 		//hide sprite of box
-		foreach (Transform cart1 in carts) {
-			cart1.GetComponent<SpriteRenderer> ().sprite = null;
+		foreach (Transform cart in carts) {
+			cart.GetComponent<SpriteRenderer> ().sprite = null;
 		}
 		setNumber ();
 
@@ -372,7 +372,7 @@ public class GameController : MonoBehaviour {
 
 		int offsetRow = 0;
 		int offsetCol = 0;
-		List<BoxHolder> bombHolder = new List<BoxHolder> ();
+		List<BoxHolder> specialHolders = new List<BoxHolder> ();
 		BoxHolder boxHolder = null;
 		BoxHolder targetBoxHolder = null; 
 		switch (direction) {		
@@ -390,7 +390,7 @@ public class GameController : MonoBehaviour {
 					} else if(boxHolder.type != BoxType.Empty){ 
 						// Special holders are only collected here. They act after every number box
 						// has moved, so they see the final board.
-						bombHolder.Add (boxHolder);
+						specialHolders.Add (boxHolder);
 					}
 				}			
 			break;
@@ -406,7 +406,7 @@ public class GameController : MonoBehaviour {
 						MoveBox (boxHolder, targetBoxHolder);
 					} 
 					else if(boxHolder.type != BoxType.Empty)
-						bombHolder.Add (boxHolder);
+						specialHolders.Add (boxHolder);
 				}			
 			break;
 		case Top:
@@ -421,7 +421,7 @@ public class GameController : MonoBehaviour {
 						MoveBox (boxHolder, targetBoxHolder);
 					}
 					else if(boxHolder.type != BoxType.Empty)
-						bombHolder.Add(boxHolder);
+						specialHolders.Add(boxHolder);
 				}
 			break;
 		case Down:
@@ -436,19 +436,19 @@ public class GameController : MonoBehaviour {
 						MoveBox (boxHolder, targetBoxHolder);
 					} 
 					else if(boxHolder.type != BoxType.Empty)
-						bombHolder.Add(boxHolder);
+						specialHolders.Add(boxHolder);
 				}
 
 			break;
 		}
 
 		// Tunnels run before springs and bombs. Holders with no box on them are skipped.
-		List<BoxHolder> handledTunnel = bombHolder.FindAll (x => x.type == BoxType.Tunnel && x.box);
+		List<BoxHolder> handledTunnel = specialHolders.FindAll (x => x.type == BoxType.Tunnel && x.box);
 		foreach (BoxHolder holder in handledTunnel) {
 			ProcessTunnel (holder, direction, offsetRow, offsetCol);
 		}
 
-		foreach (BoxHolder holder in bombHolder) {
+		foreach (BoxHolder holder in specialHolders) {
 			// A tunnel step may already have cleared this holder's box, so it is checked again.
 			if(!holder.box)
 				continue;
@@ -563,26 +563,26 @@ public class GameController : MonoBehaviour {
 
 		int endrow = matchTunnel.row + offsetRow;
 		int endcolumn = matchTunnel.column + offsetColumn;
-		bool goSpring = false; 
+		bool pushBack = false; 
 		if (!IsOutOfBound (endrow , endcolumn)) {
-			BoxHolder correspondHOlder = boxHolders [endrow, endcolumn];//targetposition
-			Debug.Log ("correspondHOlder:" + correspondHOlder.name);
+			BoxHolder correspondHolder = boxHolders [endrow, endcolumn];//targetposition
+			Debug.Log ("correspondHolder:" + correspondHolder.name);
 
 
 			// The box comes out beside the exit tunnel only if that cell is empty. Otherwise it is
 			// pushed back the way it came.
-			if (correspondHOlder.type == BoxType.Empty) {
-				boxHolder.TunnelNumber (boxHolder.box, correspondHOlder.transform, matchTunnel.transform, true);
+			if (correspondHolder.type == BoxType.Empty) {
+				boxHolder.TunnelNumber (boxHolder.box, correspondHolder.transform, matchTunnel.transform, true);
 				boxHolder.Clear (false);
 			} else {
-				goSpring = true;
+				pushBack = true;
 			}
 		} else {
-			goSpring = true;
+			pushBack = true;
 		}
 
 
-		if (goSpring) {
+		if (pushBack) {
 			Transform mobileBox = boxHolder.box;
 			int r, c;
 
@@ -670,8 +670,8 @@ public class GameController : MonoBehaviour {
 	private void ShowHeartPair(GameObject box){
 			// Sprite names pair a BF number n with GF number 10-n, so each heart sprite stands for
 			// one pair summing to 10.
-			string nums = box.GetComponent <SpriteRenderer> ().sprite.name;
-			switch (nums) {
+			string spriteName = box.GetComponent <SpriteRenderer> ().sprite.name;
+			switch (spriteName) {
 			case "ICON_BF01_pilot":
 			case "ICON_GF09_pilot":
 				box.GetComponent<SpriteRenderer>().sprite = heartpairone;
@@ -701,8 +701,8 @@ public class GameController : MonoBehaviour {
 	private void ShowPair(GameObject box){
 		// Runs after ShowHeartPair, so it usually sees the heart sprite name. Keeping the GF names
 		// as well still works if the sprite was not swapped.
-		string nums = box.GetComponent <SpriteRenderer>().sprite.name;
-		switch (nums) {
+		string spriteName = box.GetComponent <SpriteRenderer>().sprite.name;
+		switch (spriteName) {
 		case "loveheart_19":
 		case "ICON_GF09_pilot":
 			female.GetComponentInChildren<UISprite> ().spriteName = "GF09_body";
