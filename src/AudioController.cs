@@ -16,7 +16,7 @@ public class AudioController : MonoBehaviour {
 			return;
 		// A failed load is cached as null, so a missing clip logs an error on every call without
 		// reloading.
-		if (audioDict.ContainsKey(clipName) == false)
+		if (!audioDict.ContainsKey(clipName))
 			audioDict.Add(clipName, Resources.Load<AudioClip>("Audio/" + clipName));
 		if (audioDict[clipName]!=null)
 			audioSource.PlayOneShot(audioDict[clipName]);

@@ -253,8 +253,7 @@ public class GameController : MonoBehaviour {
 	#endregion
 
 	private void numberoutline(){
-		GameObject textoutline;
-		textoutline = (GameObject)Instantiate (Num);
+		Instantiate (Num);
 	}
 
 	/// <summary>
@@ -366,7 +365,6 @@ public class GameController : MonoBehaviour {
 	/// first and frees the cell behind it. Every box moves at most one cell per swipe.
 	/// </summary>
 	public void MovesTheBoxes(int direction) {
-		bool movesBox = false;
         if (!canDrag)
 			return;
 
@@ -383,7 +381,7 @@ public class GameController : MonoBehaviour {
 					boxHolder = boxHolders [i, j];
 					if (boxHolder.type == BoxType.Number) {
 						if (IsOutOfBound (i + offsetRow, j + offsetCol))
-							continue;;
+							continue;
 						targetBoxHolder = boxHolders [i + offsetRow, j + offsetCol];	
 						// special boxes (spring, bomb etc) are processed after all moves
 						MoveBox (boxHolder, targetBoxHolder);
@@ -401,7 +399,7 @@ public class GameController : MonoBehaviour {
 					boxHolder = boxHolders [i, j];
 					if (boxHolder.type == BoxType.Number) {
 						if (IsOutOfBound (i + offsetRow, j + offsetCol))
-							continue;;
+							continue;
 						targetBoxHolder = boxHolders [i + offsetRow, j + offsetCol];	
 						MoveBox (boxHolder, targetBoxHolder);
 					} 
@@ -416,7 +414,7 @@ public class GameController : MonoBehaviour {
 					boxHolder = boxHolders [j, i];
 					if (boxHolder.type == BoxType.Number) {//number		
 						if (IsOutOfBound (j + offsetRow, i + offsetCol))
-							continue;;
+							continue;
 						targetBoxHolder = boxHolders [j + offsetRow, i + offsetCol];	
 						MoveBox (boxHolder, targetBoxHolder);
 					}
@@ -431,7 +429,7 @@ public class GameController : MonoBehaviour {
 					boxHolder = boxHolders [j, i];
 					if (boxHolder.type == BoxType.Number) {//number
 						if (IsOutOfBound (j + offsetRow, i + offsetCol))
-							continue;;
+							continue;
 						targetBoxHolder = boxHolders [j + offsetRow, i + offsetCol];	
 						MoveBox (boxHolder, targetBoxHolder);
 					} 

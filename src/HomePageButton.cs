@@ -24,7 +24,7 @@ public class HomePageButton : MonoBehaviour {
 		foreach (Transform item in modeButtons) {
 			if(item != transform){
 				item.GetComponentInChildren<UISprite>().color = new Color(1f,1f,1f,1f);
-				item.GetComponentInChildren<UILabel>().color = new Color(1f,1f,1f,1f);;}
+				item.GetComponentInChildren<UILabel>().color = new Color(1f,1f,1f,1f);}
 			else{
 				GetComponentInChildren<UISprite>().color = new Color (1f, 140f/255, 0f, 1f);
 				GetComponentInChildren<UILabel>().color = new Color (1f, 140f/255, 0f, 1f);
@@ -43,7 +43,7 @@ public class HomePageButton : MonoBehaviour {
 		Debug.Log("startgame");
 		PlayerPrefs.SetString ("PlayMode", "Mode1");
 		selected = true;
-		if (selected == true) {
+		if (selected) {
 			Application.LoadLevel("Play");
 		}
 	}
@@ -53,7 +53,7 @@ public class HomePageButton : MonoBehaviour {
 		Debug.Log ("startgame");
 		PlayerPrefs.SetString ("PlayMode", "Mode2");
 		selected = true;
-		if (selected == true){
+		if (selected){
 			Application.LoadLevel("Play");
 		}
 	}
