@@ -7,10 +7,10 @@ public class BoxSprtie : MonoBehaviour {
 	/// <summary>
 	/// Static, so the alternation is shared by every caller, and any instance's Start resets it.
 	/// </summary>
-	static bool GFfive;
+	static bool nextFiveIsBF;
 
 	void Start () {
-		GFfive = true;
+		nextFiveIsBF = true;
 	}
 	
 	/// <summary>
@@ -18,31 +18,31 @@ public class BoxSprtie : MonoBehaviour {
 	/// </summary>
 	public static Sprite GetNumberSprite(int number) {
 		if (number == 1)
-		    return LoadSprtie("Box/valentines/head_frame/ICON_BF01_pilot");
+		    return LoadSprite("Box/valentines/head_frame/ICON_BF01_pilot");
 		else if (number == 2)
-		    return LoadSprtie("Box/valentines/head_frame/ICON_BF02_pilot");
+		    return LoadSprite("Box/valentines/head_frame/ICON_BF02_pilot");
 		else if (number == 3)
-		    return LoadSprtie("Box/valentines/head_frame/ICON_BF03_pilot");
+		    return LoadSprite("Box/valentines/head_frame/ICON_BF03_pilot");
 		else if (number == 4)
-		    return LoadSprtie("Box/valentines/head_frame/ICON_BF04_pilot");
+		    return LoadSprite("Box/valentines/head_frame/ICON_BF04_pilot");
 		else if (number == 5) { 
 			// Each request for 5 alternates between the BF05 and GF05 frames; after Start, the
 			// first one is BF05.
-			if (GFfive) {
-				GFfive = !GFfive;
-				return LoadSprtie("Box/valentines/head_frame/ICON_BF05_pilot");
+			if (nextFiveIsBF) {
+				nextFiveIsBF = !nextFiveIsBF;
+				return LoadSprite("Box/valentines/head_frame/ICON_BF05_pilot");
 			} else {
-				GFfive = !GFfive;
-				return LoadSprtie("Box/valentines/head_frame/ICON_GF05_pilot");
+				nextFiveIsBF = !nextFiveIsBF;
+				return LoadSprite("Box/valentines/head_frame/ICON_GF05_pilot");
 			}
 		} else if (number == 6)
-		    return LoadSprtie("Box/valentines/head_frame/ICON_GF06_pilot");
+		    return LoadSprite("Box/valentines/head_frame/ICON_GF06_pilot");
 		else if (number == 7)
-		    return LoadSprtie("Box/valentines/head_frame/ICON_GF07_pilot");
+		    return LoadSprite("Box/valentines/head_frame/ICON_GF07_pilot");
 		else if (number == 8)
-		    return LoadSprtie("Box/valentines/head_frame/ICON_GF08_pilot");
+		    return LoadSprite("Box/valentines/head_frame/ICON_GF08_pilot");
 		else if (number == 9)
-		    return LoadSprtie("Box/valentines/head_frame/ICON_GF09_pilot");
+		    return LoadSprite("Box/valentines/head_frame/ICON_GF09_pilot");
 		else
 		    return null;
 	}
@@ -50,23 +50,23 @@ public class BoxSprtie : MonoBehaviour {
 	public static Sprite GetItemSprite(BoxType type) {
 		switch (type) {
 		case BoxType.Wall:
-			return LoadSprtie("Box/loveheartB_1");
+			return LoadSprite("Box/loveheartB_1");
 		case BoxType.Bomb:
-			return LoadSprtie("Box/bomb");
+			return LoadSprite("Box/bomb");
 		case BoxType.Tunnel:
-			return LoadSprtie("Box/ping");
+			return LoadSprite("Box/ping");
 		case BoxType.Spring:
-			return LoadSprtie("Box/spring");
+			return LoadSprite("Box/spring");
 		default:
 			return null;
 		}
 	}
 
 	public static Sprite GetEmptyCartSprite() {
-		return LoadSprtie("Box/box_blank");
+		return LoadSprite("Box/box_blank");
 	}
 
-	private static Sprite LoadSprtie (string path) {
+	private static Sprite LoadSprite (string path) {
 		// cache loaded sprite
 		if (cachedSpriteDict == null) {
 			cachedSpriteDict = new Dictionary<string, Sprite>();
