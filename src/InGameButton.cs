@@ -25,11 +25,11 @@ public class InGameButton : MonoBehaviour {
 	public void Home()
 	{
 		GameObject audioController = GameObject.Find ("AudioController");
-		GameObject BGMController = GameObject.Find("BGMController");
+		GameObject bgmController = GameObject.Find("BGMController");
 		// Destroyed before loading the home scene; if they survive the load, the home scene would
 		// hold a second copy of each.
 		Destroy(audioController);
-		Destroy(BGMController);
+		Destroy(bgmController);
 		Application.LoadLevel ("HomePage");
 		Debug.Log ("--FeaturedAds");
 		MunerisController._instance.FeaturedAds ();
