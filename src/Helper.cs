@@ -14,7 +14,7 @@ public class Helper {
 	public static int screenWidth {
 		get {
 			if (_screenWidth == 0) {
-				_screenWidth = (int)((float)Screen.width / (float)Screen.height * 800);
+				_screenWidth = (int)((float)Screen.width / Screen.height * BaseScreenHeight);
 			}
 			return _screenWidth;
 		}
@@ -27,7 +27,7 @@ public class Helper {
 	public static float stretchWidth {
 		get {
 			if (_stretchWidth == 0) {
-				_stretchWidth = (float)screenWidth / 480;
+				_stretchWidth = (float)screenWidth / BaseScreenWidth;
 			}
 			return _stretchWidth;
 		}
