@@ -400,10 +400,6 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public static int RoundToInt (float f) {
-			return (int)Math.Round (f);
-		}
-
 		public static int FloorToInt (float f) {
 			return (int)Math.Floor (f);
 		}
@@ -499,10 +495,5 @@ namespace UnityEngine {
 				return false;
 			}
 		}
-	}
-}
-
-namespace UnityEngine.UI {
-	class Placeholder {
 	}
 }
