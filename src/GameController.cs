@@ -321,7 +321,7 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	public void BombShuffle(){
 		Destroy (GameObject.Find("Bomb(Clone)"));
-		bombBox.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+		bombBox.GetComponent<SpriteRenderer>().color = Color.white;
 		Sprite[,] tempNums = new Sprite[5,4];
 		string[,] draggedItemNames = new string[5,4];
 		tempNums.Initialize ();

@@ -23,8 +23,8 @@ public class HomePageButton : MonoBehaviour {
 	public void SelectMode(){
 		foreach (Transform item in modeButtons) {
 			if(item != transform){
-				item.GetComponentInChildren<UISprite>().color = new Color(1f,1f,1f,1f);
-				item.GetComponentInChildren<UILabel>().color = new Color(1f,1f,1f,1f);}
+				item.GetComponentInChildren<UISprite>().color = Color.white;
+				item.GetComponentInChildren<UILabel>().color = Color.white;}
 			else{
 				GetComponentInChildren<UISprite>().color = new Color (1f, 140f/255, 0f, 1f);
 				GetComponentInChildren<UILabel>().color = new Color (1f, 140f/255, 0f, 1f);

@@ -4,12 +4,12 @@ using UnityEngine;
 
 public class UILabel : MonoBehaviour {
 	public string text = "";
-	public Color color = new Color (1, 1, 1, 1);
+	public Color color = Color.white;
 }
 
 public class UISprite : MonoBehaviour {
 	public string spriteName = "";
-	public Color color = new Color (1, 1, 1, 1);
+	public Color color = Color.white;
 }
 
 public class TweenScale : MonoBehaviour {

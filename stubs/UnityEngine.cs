@@ -260,6 +260,10 @@ namespace UnityEngine {
 			this.b = b;
 			this.a = a;
 		}
+
+		public static Color white {
+			get { return new Color (1, 1, 1, 1); }
+		}
 	}
 
 	public class Sprite : Object {
@@ -274,7 +278,7 @@ namespace UnityEngine {
 	public class SpriteRenderer : Behaviour {
 		public Sprite sprite;
 		public int sortingOrder;
-		public Color color = new Color (1, 1, 1, 1);
+		public Color color = Color.white;
 	}
 
 	public class TextMesh : Component {

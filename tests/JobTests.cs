@@ -9,7 +9,6 @@ using Xunit;
 /// One test for each job of shared/jobs.md, started as the start starts it.
 /// </summary>
 public class JobTests : GameTest {
-	static readonly Color White = new Color (1, 1, 1, 1);
 	static readonly Color Orange = new Color (1f, 140f / 255, 0f, 1f);
 
 	[Fact]
@@ -30,8 +29,8 @@ public class JobTests : GameTest {
 		Run ("click Mode1", "click Mode2");
 		Assert.Equal (Orange, GameObject.Find ("Mode2Sprite").GetComponent<UISprite> ().color);
 		Assert.Equal (Orange, GameObject.Find ("Mode2Label").GetComponent<UILabel> ().color);
-		Assert.Equal (White, GameObject.Find ("Mode1Sprite").GetComponent<UISprite> ().color);
-		Assert.Equal (White, GameObject.Find ("Mode1Label").GetComponent<UILabel> ().color);
+		Assert.Equal (Color.white, GameObject.Find ("Mode1Sprite").GetComponent<UISprite> ().color);
+		Assert.Equal (Color.white, GameObject.Find ("Mode1Label").GetComponent<UILabel> ().color);
 	}
 
 	[Fact]
