@@ -175,7 +175,6 @@ public class GameController : MonoBehaviour {
 	/// is stored as i + 10 so it can never clash with the numbers 1 to 9.
 	/// </summary>
 	public void setNumber() {
-		int number = 0;
 		int[,] Numbers = new int[BoxArray.GetLength(0), BoxArray.GetLength(1)];
 
 		Numbers.Initialize ();
